@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class stage0180 : MonoBehaviour {
+	public static float start_time;
+	
+	void Awake(){
+	
+	}
+	
+    void Update () {
+		float time = Time.time;
+		float position_z = transform.position.z;
+		// The phase lag grows with z. Example: z=0 gives group 5 and a lag of 1 radian.
+		float group = (position_z+50) / 10;
+		float speed = 0.20f;
+		
+		
+		float x = time - speed * group;
+		
+		// Circles in the y-z plane around z=-70, with radius 30 in y and 50 in z.
+		transform.position = new Vector3(transform.position.x, 30f * Mathf.Sin(x), 50 * Mathf.Cos(x) - 70);
+	}
+}

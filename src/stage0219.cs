@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class stage0219 : MonoBehaviour {
+    void Update () {
+		float speed = 2.00f;
+		
+    	// Eases toward a roll that turns 10 degrees per second, so the object lags behind that
+    	// target.
+    	Quaternion TargetRotation = Quaternion.Euler(0, 0, Time.time*10);
+        transform.rotation = Quaternion.Slerp(transform.rotation, TargetRotation, Time.deltaTime * speed);
+		
+	}
+		
+}
