@@ -126,10 +126,10 @@ public class NGUI_Controller : MonoBehaviour {
     public void Update() {
         lblPowerText.text = string.Empty;
         // The angle is shown with two digits after the point by splitting hundredths, e.g. 45.37
-        // gives 4537, shown as "45.37". The remainder is not zero padded, so 45.05 shows as
-        // "45.5", and a negative angle keeps its sign only on the whole part.
+        // gives 4537, shown as "45.37". The remainder is zero padded, so 45.05 shows as "45.05",
+        // and the sign is put before the whole part, so -0.37 shows as "-0.37".
         int degreeInt = (int)Mathf.Floor(mainCameraScript.degree * 100);
-        lblDegreeText.text = (degreeInt / 100) + "." + Mathf.Abs(degreeInt % 100);
+        lblDegreeText.text = (degreeInt < 0 ? "-" : "") + Mathf.Abs(degreeInt / 100) + "." + Mathf.Abs(degreeInt % 100).ToString("00");
 
         Vector2 mousePos = Vector2.zero;
         if (Application.platform == RuntimePlatform.Android) {
