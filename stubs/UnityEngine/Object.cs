@@ -19,7 +19,7 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) {
 			obj.destroyed = true;
 			GameObject gameObject = obj as GameObject;
-			if (gameObject == null) return;
+			if ((object)gameObject == null) return;
 			GameObject.scene.Remove(gameObject);
 			foreach (Component component in gameObject.components) component.destroyed = true;
 		}
