@@ -110,7 +110,6 @@ public class Host {
 	/// scripts asked of the application.
 	/// </summary>
 	void Frame() {
-		Time.deltaTime = 0.02f;
 		Time.time += Time.deltaTime;
 		Broadcast("FixedUpdate");
 		Broadcast("Update");
