@@ -313,6 +313,10 @@ public class GameTests : IDisposable {
 		Assert.Equal(new Vector3(35, -5, -100), Transform("loop").position);
 		Run("frames 1");
 		Assert.Equal(new Vector3(35, -5, -99.5f), Transform("loop").position);
+		// The circling obstacle keeps the phase lag of its starting depth: 1.4 radians at z=20.
+		Run("add stage0180 wheel 0 0 20", "frames 25");
+		Assert.Equal(30 * Math.Sin(Time.time - 1.4f), Transform("wheel").position.y, 3);
+		Assert.Equal(50 * Math.Cos(Time.time - 1.4f) - 70, Transform("wheel").position.z, 3);
 	}
 
 	[Fact]
