@@ -43,11 +43,10 @@ public class NGUI_Controller : MonoBehaviour {
 
         lblPowerText = (UILabel)LblPower.GetComponent("UILabel");
 
-        // Despite the variable name, this places the hint button at the top of the right-hand
-        // column, above menu and retry.
-        GameObject LblDegreeText = GameObject.Find("BtnHint");
-        LblDegreeText.transform.localScale = new Vector3(sepHeight, sepHeight, 1.0f);
-        LblDegreeText.transform.localPosition = new Vector3(sepWidth * 4, 10, 0);
+        // The hint button goes at the top of the right-hand column, above menu and retry.
+        GameObject BtnHint = GameObject.Find("BtnHint");
+        BtnHint.transform.localScale = new Vector3(sepHeight, sepHeight, 1.0f);
+        BtnHint.transform.localPosition = new Vector3(sepWidth * 4, 10, 0);
 
         GameObject BtnMenu = GameObject.Find("BtnMenu");
         BtnMenu.transform.localScale = new Vector3(sepHeight, sepHeight, 1.0f);
@@ -134,7 +133,7 @@ public class NGUI_Controller : MonoBehaviour {
         Vector2 mousePos = Vector2.zero;
         if (Application.platform == RuntimePlatform.Android) {
             // With several touches the last one wins; with none the position stays at zero.
-            foreach (Touch ua in Input.touches) mousePos = ua.position;
+            foreach (Touch touch in Input.touches) mousePos = touch.position;
         } else {
             mousePos = Input.mousePosition;
         }

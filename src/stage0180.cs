@@ -16,9 +16,9 @@ public class stage0180 : MonoBehaviour {
 		float speed = 0.20f;
 		
 		
-		float x = time - speed * group;
+		float phase = time - speed * group;
 		
 		// Circles in the y-z plane around z=-70, with radius 30 in y and 50 in z.
-		transform.position = new Vector3(transform.position.x, 30f * Mathf.Sin(x), 50 * Mathf.Cos(x) - 70);
+		transform.position = new Vector3(transform.position.x, 30f * Mathf.Sin(phase), 50 * Mathf.Cos(phase) - 70);
 	}
 }

@@ -9,16 +9,16 @@ public class stage0181 : MonoBehaviour {
 		float group = (position_z+50) / 10;
 		float speed = 0.20f;
 		
-		float x = time - speed * group;
+		float phase = time - speed * group;
 		
 		// Objects past z=-50 sway about one x centre and the rest about the other, both ±20 wide.
 		if(position_z > -50){
-			float x0 = 29.66416358947754f + 20f * Mathf.Sin(x);
-			transform.position = transform.position = new Vector3(x0, transform.position.y, transform.position.z);
+			float new_x = 29.66416358947754f + 20f * Mathf.Sin(phase);
+			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 			
 		}else{
-			float x0 = -26.84444999694824f + 20f * Mathf.Sin(x);
-			transform.position = transform.position = new Vector3(x0, transform.position.y, transform.position.z);
+			float new_x = -26.84444999694824f + 20f * Mathf.Sin(phase);
+			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 			
 		}
 		

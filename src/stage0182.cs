@@ -9,15 +9,15 @@ public class stage0182 : MonoBehaviour {
 		float group = (position_z+50) / 10;
 		float speed = 0.20f;
 		
-		float x = time - speed * group;
+		float phase = time - speed * group;
 		
 		// Objects past z=-50 sway about one x centre and the rest about the other, both ±20 wide.
 		if(position_z > -50){
-			float x0 = 35.14487838745117f + 20f * Mathf.Sin(x);
-			transform.position = transform.position = new Vector3(x0, transform.position.y, transform.position.z);
+			float new_x = 35.14487838745117f + 20f * Mathf.Sin(phase);
+			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 		}else{
-			float x0 = 26.31543159484863f + 20f * Mathf.Sin(x);
-			transform.position = transform.position = new Vector3(x0, transform.position.y, transform.position.z);
+			float new_x = 26.31543159484863f + 20f * Mathf.Sin(phase);
+			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 		}
 		
 		
