@@ -14,11 +14,11 @@ public class stage0181 : MonoBehaviour {
 		// Objects past z=-50 sway about one x centre and the rest about the other, both ±20 wide.
 		if(position_z > -50){
 			float new_x = 29.66416358947754f + 20f * Mathf.Sin(phase);
-			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
+			transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 			
 		}else{
 			float new_x = -26.84444999694824f + 20f * Mathf.Sin(phase);
-			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
+			transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 			
 		}
 		

@@ -14,10 +14,10 @@ public class stage0182 : MonoBehaviour {
 		// Objects past z=-50 sway about one x centre and the rest about the other, both ±20 wide.
 		if(position_z > -50){
 			float new_x = 35.14487838745117f + 20f * Mathf.Sin(phase);
-			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
+			transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 		}else{
 			float new_x = 26.31543159484863f + 20f * Mathf.Sin(phase);
-			transform.position = transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
+			transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 		}
 		
 		

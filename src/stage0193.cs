@@ -15,13 +15,13 @@ public class stage0193 : MonoBehaviour {
 		// ends because they are halves.
 		if(stage0193.move_x_flag){
 			if(transform.position.z < -50){
-				float new_x = transform.position.x + (float)0.5;
+				float new_x = transform.position.x + 0.5f;
 				transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 				if(transform.position.x == 35){
 					move_x_flag = false;
 				}
 			}else if(transform.position.z >= -50){
-				float new_x = transform.position.x - (float)0.5;
+				float new_x = transform.position.x - 0.5f;
 				transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 				if(transform.position.x == -40){
 					move_x_flag = false;
@@ -29,13 +29,13 @@ public class stage0193 : MonoBehaviour {
 			}
 		}else{
 			if(transform.position.x < 0){
-				float new_z = transform.position.z - (float)0.5;
+				float new_z = transform.position.z - 0.5f;
 				transform.position = new Vector3(transform.position.x, transform.position.y, new_z);
 				if(transform.position.z == -100){
 					move_x_flag = true;
 				}
 			}else if(transform.position.x >= 0){
-				float new_z = transform.position.z + (float)0.5;
+				float new_z = transform.position.z + 0.5f;
 				transform.position = new Vector3(transform.position.x, transform.position.y, new_z);
 				if(transform.position.z == 10.5){
 					move_x_flag = true;

@@ -12,13 +12,13 @@ public class stage0198 : MonoBehaviour {
 		// by one step.
 		if(move_x_flag){
 			if(transform.position.y < -70){
-				float new_x = transform.position.x - (float)0.5;
+				float new_x = transform.position.x - 0.5f;
 				transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 				if(transform.position.x < 0){
 					move_x_flag = false;
 				}
 			}else if(transform.position.y >= -70){
-				float new_x = transform.position.x + (float)0.5;
+				float new_x = transform.position.x + 0.5f;
 				transform.position = new Vector3(new_x, transform.position.y, transform.position.z);
 				if(transform.position.x > 68){
 					move_x_flag = false;
@@ -26,13 +26,13 @@ public class stage0198 : MonoBehaviour {
 			}
 		}else{
 			if(transform.position.x > 0){
-				float new_y = transform.position.y - (float)0.5;
+				float new_y = transform.position.y - 0.5f;
 				transform.position = new Vector3(transform.position.x, new_y, transform.position.z);
 				if(transform.position.y < -70){
 					move_x_flag = true;
 				}
 			}else if(transform.position.x <= 0){
-				float new_y = transform.position.y + (float)0.5;
+				float new_y = transform.position.y + 0.5f;
 				transform.position = new Vector3(transform.position.x, new_y, transform.position.z);
 				if(transform.position.y > -20){
 					move_x_flag = true;
