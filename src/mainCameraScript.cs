@@ -164,7 +164,6 @@ public class mainCameraScript : MonoBehaviour
 			// the initial 320 and 480.
 			sepWidth = Screen.width / 10;
 			sepHeight = Screen.height / 10;
-			int centerX = Screen.width / 2;
 			
 			powerYellowBarTop = sepHeight * 2;
 			powerYellowBarBottom = sepHeight * 7;
@@ -181,7 +180,7 @@ public class mainCameraScript : MonoBehaviour
 				// Aiming only follows the pointer outside the power bar column on the left and
 				// outside the top-right corner, so dragging the bar or pressing buttons does not
 				// turn the arrow.
-				if ((!(mouse_x > sepWidth * 2 && mouse_y < sepHeight * 2)) && (((!(mouse_x <= sepWidth * 2))) && (((!(mouse_x < Screen.width - sepHeight))) || ((!(mouse_y < sepHeight * 4)))))) {
+				if (!(mouse_x > sepWidth * 2 && mouse_y < sepHeight * 2) && !(mouse_x <= sepWidth * 2) && (!(mouse_x < Screen.width - sepHeight) || !(mouse_y < sepHeight * 4))) {
 					// Screen y is flipped because WorldToScreenPoint counts from the bottom while
 					// GUI coordinates count from the top; subtracting 90 makes 0 degrees point
 					// along the arrow's forward axis.
@@ -189,8 +188,6 @@ public class mainCameraScript : MonoBehaviour
 					degree -= 90;
 				}
 			}
-			
-			Vector2 powerYellowBarPos = new Vector2 (0, sepHeight * 2);			
 			
 			if (powerYellowBarImage != null) {
 				DrawPowerBarYellow (powerYellowBarImage, powerYellowBarImageOffset, sepWidth * 2, sepHeight * 5);
