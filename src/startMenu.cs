@@ -60,7 +60,6 @@ public class startMenu : MonoBehaviour {
 	public void OnGUI() {
         if (gSkin) GUI.skin = gSkin;
 
-        float defSepWidth = Screen.width / 10;
         float defSepHeight = Screen.height / 10;
 
         // Icon sizes follow screen width. A wide icon is two squares plus a 10 unit gap and the
